@@ -187,7 +187,7 @@ public class HorizontalScrollSnapTest : MonoBehaviour {
 	void Update ()
 	{
 
-		if(Advertisement.isReady()) {
+		if(Advertisement.IsReady()) {
 			watchVideoButtonMain.SetActive(true);
 		} else {
 			watchVideoButtonMain.SetActive(false);

@@ -158,13 +158,14 @@ public static class Scenes {
 
 		Obj ("Ground", null, true, "Ground").AddComponent<BoxCollider> ();
 		Obj ("DirectionChanger", null, true, "DirectionChanger").AddComponent<BoxCollider> ();
-		Obj ("PointerArrowParent");
+		Add<PointerArrowScript> ("PointerArrowParent").Targets = new Transform[] { loading.transform, gates.transform, plane.transform };
 
 		ParkingPositionScript parking = Add<ParkingPositionScript> ("ParkingPosition");
 		parking.gameObject.AddComponent<BoxCollider> ();
 		parking.transform.position = new Vector3 (50, 0, 50);
 		Obj ("ParkingMarker", parking.transform);
 		parking.parkingImage = Ui<Image> ("ParkingFill");
+		parking.parkingImage.fillAmount = 0;
 		parking.parkingImage.gameObject.SetActive (false);
 		parking.Buses = new GameObject[] { trailer };
 		Passengers ("PassengerEnd", "Passenger").AddComponent<PassengerEndPosition> ();

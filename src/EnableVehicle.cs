@@ -43,6 +43,7 @@ public class EnableVehicle : MonoBehaviour
     {
       selectedBus = bus4;
     }
+    selectedBus.SetActive(true);
   }
 
   void OnTriggerEnter(Collider col)

@@ -82,7 +82,7 @@ public class HorizontalScrollSnapTest : MonoBehaviour {
 
 	public void BackBtn_Clicked(){
 		
-		Application.LoadLevel ("StartScene");
+		Application.LoadLevel ("MainMenu");
 
 	}
 

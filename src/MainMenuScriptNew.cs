@@ -39,7 +39,7 @@ public class MainMenuScriptNew : MonoBehaviour {
 	// when Free Mode pressed
 	public void FreeModeButtonClicked () {
 		PlayerPrefs.SetInt ("ModeSelection", 0);
-		Application.LoadLevel ("Evnironment Selection");
+		Application.LoadLevel ("Environment Selection");
 	}
 
 	//when continue pressed

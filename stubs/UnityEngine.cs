@@ -314,7 +314,7 @@ namespace UnityEngine
 	// The player's part: scenes registered in build order, loading, frames, keys and contacts.
 	public static class Host
 	{
-		public const float frameTime = 1f / 60;
+		const float frameTime = 1f / 60;
 		public static bool hasQuit;
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<string> sceneNames = new List<string>();

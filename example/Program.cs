@@ -56,11 +56,11 @@ public static class Program {
 				Console.WriteLine ("unknown command: " + line);
 				return;
 			}
-		} catch (Exception e) when (!(e is TargetInvocationException)) {
-			Console.WriteLine ("can't run \"" + line + "\": " + e.Message);
-			return;
 		} catch (TargetInvocationException e) {
 			Console.WriteLine (e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
+		} catch (Exception e) {
+			Console.WriteLine ("can't run \"" + line + "\": " + e.Message);
+			return;
 		}
 		Host.Run (0);
 	}

@@ -93,8 +93,8 @@ public class ParkingPositionScript : MonoBehaviour {
 
 	void OnTriggerExit(Collider other){
 
-		// Only a collider tagged "Player" cancels the parking and clears the fill.
-		if (other.GetComponent<Collider> ().tag.Equals ("Player")) {
+		// The vehicle that started the parking cancels it and clears the fill when it leaves.
+		if (other.GetComponent<Collider> ().tag.Equals ("GameController")) {
 			isInParkingPosition = false;
 			parkingImage.fillAmount = 0.0f; 
 

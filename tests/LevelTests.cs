@@ -193,7 +193,7 @@ public class LevelTests : GameTest
 		Do("enter LoadingPoint Jeep1", "enter ParkingPosition Trailer", "wait 0.5");
 		Image fill = GameObject.Find("ParkingFill").GetComponent<Image>();
 		Assert.InRange(fill.fillAmount, 0.4f, 0.6f);
-		Do("exit ParkingPosition TrailerJeep1");
+		Do("exit ParkingPosition Trailer");
 		Assert.Equal(0f, fill.fillAmount);
 		Assert.False(fill.gameObject.activeSelf);
 		Do("enter ParkingPosition Trailer", "wait 1.2");

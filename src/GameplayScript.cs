@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using UnityEngine;
 
 public class GameplayScript : MonoBehaviour {
 
